@@ -9,10 +9,6 @@ using UnityEngine.EventSystems;
 public class Footballer : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHandler
 {
 	public static Footballer Instance;      // Singleton.
-	/// <summary>
-	/// Never assigned, so this stays at the zero vector; shots and the drag clamp are measured from
-	/// the origin.
-	/// </summary>
 	private Vector3 DefaultPosition;        // Set exactly in the center of X and near the bottom of Y. We calculate Dragging with it. The ball must get shooted where he is.
 	public Ball CurrentBall;                // Reference to the current ball being playing.
 	public AudioClip kickSound;             // The sound of the foot shooting the ball
@@ -42,6 +38,7 @@ public class Footballer : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDr
 
 	private void Start ()
 	{
+		DefaultPosition = transform.position; // the belt buckle's rest position
 		// Search the panel and the animation on it
 		panelTuto = GameObject.Find ("Panel Tuto");
 		animationTuto = panelTuto.GetComponent<Animation> ();

@@ -47,6 +47,7 @@ public class GameOver : MonoBehaviour
 				levelName = GameObject.Find ("Level Name").GetComponent<Text> ();		
 
 				buttonNextLevel = GameObject.Find ("Button Next Level");
+				miniScreenshot = GameObject.Find ("Mini Screenshot").GetComponent<Image> ();
 		}
 
 		void Update ()
@@ -122,6 +123,8 @@ public class GameOver : MonoBehaviour
 
 		private void UpdateMiniScreenshot ()
 		{
+				finalScreenshot = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
+				miniScreenshot.sprite = finalScreenshot;
 		}
 
 		public void Share ()

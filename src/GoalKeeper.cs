@@ -30,10 +30,7 @@ public class GoalKeeper : Defender {
         }
     }
 
-	/// <summary>
-	/// Unity's 2D callback is OnCollisionEnter2D; this overload only takes a Collision2D.
-	/// </summary>
-	void OnCollisionEnter(Collision2D c)
+	void OnCollisionEnter2D(Collision2D c)
 	{
 		if (c.collider.CompareTag ("Ball")) // Check if it's the ball by its tag
 		{

@@ -31,8 +31,8 @@ public class UIController : MonoBehaviour
 			if (index < pack.Count)
 			{
 				int levelId = pack[index].id;
-				levelEntries[i].text = "Level " + levelId + " " + new string('*', UserProgression.GetStarsForLevel(packId, levelId))
-					+ (UserProgression.IsLevelUnlocked(packId, levelId) ? "" : " locked");
+				levelEntries[i].text = "Level " + levelId + " " + (UserProgression.IsLevelUnlocked(packId, levelId)
+					? new string('*', UserProgression.GetStarsForLevel(packId, levelId)).PadRight(3, '-') : "locked");
 			}
 		}
 	}
