@@ -81,23 +81,29 @@ public static class Player
 		Press(entry?.gameObject, () => LevelManager.Instance.LoadLevelById(int.Parse(id)));
 	}
 
-	// Drags the buckle from its place by the pull and lets go, then runs the frames until the ball rests
-	static void Shoot(float dx, float dy)
+	// Drags the buckle from its place by the pull and lets go
+	public static void Pull(float dx, float dy)
 	{
 		Footballer kicker = Footballer.Instance;
-		if (kicker == null)
-		{
-			Console.WriteLine("That is not on the screen.");
-			return;
-		}
-		Ball ball = kicker.CurrentBall;
-		int playingBall = BallManager.Instance.playingBall;
 		Vector3 rest = kicker.transform.position;
 		kicker.OnBeginDrag(new PointerEventData { position = Camera.main.WorldToScreenPoint(rest) });
 		PointerEventData end = new PointerEventData { position = Camera.main.WorldToScreenPoint(rest + new Vector3(dx, dy)) };
 		kicker.OnDrag(end);
 		kicker.OnEndDrag(end);
-		for (int frame = 0; frame < 3600 && ball != null && kicker.CurrentBall == null && BallManager.Instance.playingBall == playingBall; frame++)
+	}
+
+	// Shoots, then runs the frames until the ball rests
+	static void Shoot(float dx, float dy)
+	{
+		if (Footballer.Instance == null)
+		{
+			Console.WriteLine("That is not on the screen.");
+			return;
+		}
+		Ball ball = Footballer.Instance.CurrentBall;
+		int playingBall = BallManager.Instance.playingBall;
+		Pull(dx, dy);
+		for (int frame = 0; frame < 3600 && ball != null && Footballer.Instance.CurrentBall == null && BallManager.Instance.playingBall == playingBall; frame++)
 			Host.Frame();
 		Host.Frames(60);
 	}
