@@ -117,7 +117,7 @@ namespace UnityEngine
 	{
 		public Texture2D texture { get; private set; }
 
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, name = texture.name };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
 	}
 
 	public class SpriteRenderer : Component

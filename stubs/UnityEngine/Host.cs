@@ -53,7 +53,7 @@ namespace UnityEngine
 			if (pendingScene != null)
 				LoadPendingScene();
 			Each(s => !s.awoken, s => { s.awoken = true; s.Send("Awake"); });
-			Each(s => !s.started && s.enabled, s => { s.started = true; s.Send("Start"); });
+			Each(s => s.awoken && !s.started && s.enabled, s => { s.started = true; s.Send("Start"); });
 			Physics();
 			Each(s => s.started && s.enabled, s => s.Send("Update"));
 			foreach (Invocation invocation in invokes.ToList())

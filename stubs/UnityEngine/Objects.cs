@@ -43,7 +43,6 @@ namespace UnityEngine
 			Host.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) => activeSelf = value;
 		public bool CompareTag(string value) => tag == value;
@@ -67,7 +66,6 @@ namespace UnityEngine
 		internal override bool Destroyed => gameObject.destroyed;
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag => gameObject.tag;
 		public bool CompareTag(string value) => gameObject.CompareTag(value);
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 	}

@@ -60,12 +60,12 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 720;
-		public static int height { get; set; } = 1280;
+		public static int width { get; } = 720;
+		public static int height { get; } = 1280;
 	}
 
 	public enum KeyCode { Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 	public struct Touch { public TouchPhase phase; }
 
 	// No touch screen here: the host hands drags to the scripts and presses keys.
