@@ -46,7 +46,7 @@ public static class Player
 			case "level": ChooseLevel(argument); break;
 			case "shot":
 				float[] pull = argument.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
-				Shoot(pull[0], pull[1]);
+				Press(Footballer.Instance?.gameObject, () => Shoot(pull[0], pull[1]));
 				break;
 			case "retry": PressOnResults(() => GameOver.Instance.Retry()); break;
 			case "quickretry": PressOnResults(() => GameOver.Instance.QuickRetry()); break;
@@ -95,17 +95,11 @@ public static class Player
 	// Shoots, then runs the frames until the ball rests
 	static void Shoot(float dx, float dy)
 	{
-		if (Footballer.Instance == null)
-		{
-			Console.WriteLine("That is not on the screen.");
-			return;
-		}
 		Ball ball = Footballer.Instance.CurrentBall;
 		int playingBall = BallManager.Instance.playingBall;
 		Pull(dx, dy);
 		for (int frame = 0; frame < 3600 && ball != null && Footballer.Instance.CurrentBall == null && BallManager.Instance.playingBall == playingBall; frame++)
 			Host.Frame();
-		Host.Frames(60);
 	}
 
 	public static string View()
