@@ -42,7 +42,10 @@ public static class Player
 		string argument = words.Length > 1 ? words[1] : "";
 		switch (words[0])
 		{
-			case "pack": Press(GameObject.Find("Pack " + argument), () => GameObject.Find("Pack " + argument).GetComponent<LevelPackSelectButtonFootball>().Action()); break;
+			case "pack":
+				GameObject button = GameObject.Find("Pack " + argument);
+				Press(button, () => button.GetComponent<LevelPackSelectButtonFootball>().Action());
+				break;
 			case "level": ChooseLevel(argument); break;
 			case "shot":
 				float[] pull = argument.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();

@@ -104,8 +104,9 @@ namespace UnityEngine
 			}
 
 			var touching = new HashSet<(CircleCollider2D, BoxCollider2D)>();
+			BoxCollider2D[] boxes = Object.FindObjectsOfType<BoxCollider2D>();
 			foreach (CircleCollider2D circle in Object.FindObjectsOfType<CircleCollider2D>())
-				foreach (BoxCollider2D box in Object.FindObjectsOfType<BoxCollider2D>())
+				foreach (BoxCollider2D box in boxes)
 				{
 					if (!circle.enabled || !box.enabled)
 						continue;
