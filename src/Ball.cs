@@ -69,11 +69,11 @@ public class Ball : MonoBehaviour
 	{
 		if (IsBeingActive)
 		{
-			// Both axes are compared signed, so a ball moving left or down counts as slow and is
-			// stopped on the next frame.
-			if (m_Rigidbody.velocity.x < speedLimitForBallStop)
+			// Both axes are compared by their size, so a ball is stopped only when it is slow in
+			// every direction.
+			if (Mathf.Abs(m_Rigidbody.velocity.x) < speedLimitForBallStop)
 			{
-				if(m_Rigidbody.velocity.y < speedLimitForBallStop)
+				if(Mathf.Abs(m_Rigidbody.velocity.y) < speedLimitForBallStop)
 				{
 					Stop();
 				}
@@ -189,13 +189,13 @@ public class Ball : MonoBehaviour
 		IsBeingActive = true; // activation of the ball when shooting it
 
 		// If x or y of the velocitiy exceeds the max speed, we cut it down to keep the shoot fair
-		if (dir.x > maxSpeed)
+		if (Mathf.Abs(dir.x) > maxSpeed)
 		{
-			dir.x = maxSpeed;
+			dir.x = Mathf.Sign(dir.x) * maxSpeed;
 		}
-		if (dir.y > maxSpeed)
+		if (Mathf.Abs(dir.y) > maxSpeed)
 		{
-			dir.y = maxSpeed;
+			dir.y = Mathf.Sign(dir.y) * maxSpeed;
 		}
 
 		// We apply the calculated velocity directly on RigidBody2D
@@ -207,7 +207,7 @@ public class Ball : MonoBehaviour
 	{
 		// Either axis alone reaching the threshold is enough, e.g. velocity (2, 10) with threshold
 		// 10 earns the bonus.
-		if (m_Rigidbody.velocity.x >= speedNeededForRocketSpeed || m_Rigidbody.velocity.y >= speedNeededForRocketSpeed)
+		if (Mathf.Abs(m_Rigidbody.velocity.x) >= speedNeededForRocketSpeed || Mathf.Abs(m_Rigidbody.velocity.y) >= speedNeededForRocketSpeed)
 		{
 			rocketSpeedTextAnimation.transform.parent.transform.position = Footballer.Instance.transform.position;
 			rocketSpeedTextAnimation.Play();

@@ -101,9 +101,9 @@ public class Footballer : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDr
         // We apply the shoot on the ball, or not if the ball is null
         if (CurrentBall != null)
         {
-			// A shot needs a positive component above the stop limit; below it the ball would stop
-			// on the next frame.
-			if(movement.x > CurrentBall.speedLimitForBallStop || movement.y > CurrentBall.speedLimitForBallStop) // if the player move the "belt buckle"
+			// A shot needs a component above the stop limit, either way; below it the ball would
+			// stop on the next frame.
+			if(Mathf.Abs(movement.x) > CurrentBall.speedLimitForBallStop || Mathf.Abs(movement.y) > CurrentBall.speedLimitForBallStop) // if the player move the "belt buckle"
             {
 				CurrentBall.Shoot(new Vector2(movement.x, movement.y)); 
 				SoundManager.Instance.PlayAtVolume(kickSound, 500f); // play the sound of the foot kicking the ball 

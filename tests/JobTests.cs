@@ -56,11 +56,16 @@ public class JobTests : Play
 		Assert.Equal(1.6f, body.velocity.x, 2);
 		Host.Frames(10);
 		Assert.Equal(-6.5f, Footballer.Instance.transform.position.y, 3);
+
+		Host.Frames(60);
+		Player.Pull(4, -0.16f);
+		Assert.Equal(-ball.maxSpeed, BallManager.Instance.ball2.GetComponent<Rigidbody2D>().velocity.x);
 	}
 
 	[Theory]
 	[InlineData(Wall, 100, "[Animation] Ricochet Text")]
 	[InlineData(Post, -50, "[Animation] Touched Post Text\n[Animation] Boomerang Text")]
+	[InlineData(LeftPost, -100, "[Animation] Touched Post Text\n[Animation] Stopped Text")]
 	[InlineData(SoClose, 50, "[Animation] So Close Text")]
 	[InlineData(DefenderHit, -150, "[Animation] Stopped Text\n[Animation] Main Camera\n[Sound] whistle")]
 	public void BallEventsScoreAndPlayTheirPopup(string shot, int score, string popups)

@@ -6,7 +6,7 @@ using UnityEngine;
 public abstract class Play : IDisposable
 {
 	// Pulls of the buckle (world units) that play each event on the first level's field
-	protected const string Goal = "shot:-0.16,-1.5", Wall = "shot:-0.5,-0.25", Post = "shot:-0.265,-1.5", SoClose = "shot:-0.405,-1.5",
+	protected const string Goal = "shot:-0.16,-1.5", Wall = "shot:0.4,-0.1", Post = "shot:-0.265,-1.5", LeftPost = "shot:0.265,-1.5", SoClose = "shot:-0.405,-1.5",
 		DeadZone = "shot:-0.53,-1.5", DefenderHit = "shot:0.34,-1.1", Straight = "shot:0,-1.5", Slow = "shot:0,-0.2";
 
 	readonly TextWriter console = Console.Out;

@@ -46,6 +46,12 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
+	public static class Mathf
+	{
+		public static float Abs(float f) => Math.Abs(f);
+		public static float Sign(float f) => f >= 0 ? 1 : -1;
+	}
+
 	public static class Random
 	{
 		static readonly System.Random random = new System.Random();
