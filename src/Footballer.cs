@@ -17,7 +17,7 @@ public class Footballer : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDr
 	private Animation animationTuto;        // Animation of the panel
 	
 	private Vector3 decalage;               // Created to contain the drag decalage to fix the delay when shoot the ball.
-	private Vector3 neoPos;                 // Created to contain the changing position of the driver's belt buckle.
+	private Vector3 newPosition;            // Created to contain the changing position of the driver's belt buckle.
 	
 	public float ForceMultiplier = 1f;      // The multiplier value of the force.
 	
@@ -74,18 +74,18 @@ public class Footballer : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDr
 
     public void OnDrag(PointerEventData eventData)
     {
-        neoPos = Camera.main.ScreenToWorldPoint(eventData.position);// we set the position of the drag dans le Toile du jeu
-        neoPos.z = 0; // We set up z (of the newPosition) to 0. It's not used in 2D this way we avoid to shoot the ball towards someone
-		neoPos = neoPos + decalage; // we set the newPosition of the belt buckle in the game
+        newPosition = Camera.main.ScreenToWorldPoint(eventData.position);// we set the position of the drag dans le Toile du jeu
+        newPosition.z = 0; // We set up z (of the newPosition) to 0. It's not used in 2D this way we avoid to shoot the ball towards someone
+		newPosition = newPosition + decalage; // we set the newPosition of the belt buckle in the game
 		
 		// The drag is clamped at the default height, so the buckle can only be pulled back, never
 		// pushed up.
-		if (neoPos.y > DefaultPosition.y) // if Y is upper that the default position we don't move on it
+		if (newPosition.y > DefaultPosition.y) // if Y is upper that the default position we don't move on it
         {
-			neoPos.y = DefaultPosition.y;
+			newPosition.y = DefaultPosition.y;
 		}
 
-		transform.position = neoPos; // we moove the belt buckle in the game
+		transform.position = newPosition; // we moove the belt buckle in the game
     }
 
 	public void OnEndDrag(PointerEventData eventData)
