@@ -117,7 +117,7 @@ public class Defender : MonoBehaviour
 		}
 		else if (moveVertically)
 		{
-			MoveVerticaly();
+			MoveVertically();
 		}
 	}
 	
@@ -155,7 +155,7 @@ public class Defender : MonoBehaviour
 		}
 	}
 	
-	private void MoveVerticaly()
+	private void MoveVertically()
 	{
 		if (isMovingTop)
 		{
