@@ -132,16 +132,14 @@ public class GameOver : MonoBehaviour
 				score = GameManager.Instance.CurrentScore;
 				// Shares whatever texture the last capture produced; it stays null until a capture
 				// has run.
-				var screenshot = tex;
-
 				if (Application.systemLanguage == SystemLanguage.French) {
 						AndroidSocialGate.StartShareIntent (GameConstants.Instance.GameName, "Je viens de faire " + score + " sur " +
 								GameConstants.Instance.GameName +
-								", essaye de battre ça ! " + GameConstants.Instance.Get8secUrl, screenshot, "");
+								", essaye de battre ça ! " + GameConstants.Instance.Get8secUrl, tex, "");
 				} else {
 						AndroidSocialGate.StartShareIntent (GameConstants.Instance.GameName, "I just scored " + score + " in " +
 								GameConstants.Instance.GameName +
-								", try to beat this! " + GameConstants.Instance.Get8secUrl, screenshot, "");
+								", try to beat this! " + GameConstants.Instance.Get8secUrl, tex, "");
 				}
 
 				GoogleAnalytics.Client.SendEventHit ("Share", "Score", System.String.Empty,score);

@@ -86,9 +86,7 @@ public class Gameplay : MonoBehaviour {
 	{
 		Debug.LogWarning ("[Gameplay] Make sure this function is correct with your gameplay.");
 		// x is fixed at 3 and y is half the score, e.g. score 400 gives (3, 200).
-		Vector3 pos = new Vector3 (3, score/2); // make in function of the score
-
-		return pos;
+		return new Vector3 (3, score/2); // make in function of the score
 	}
 	
 }

@@ -27,8 +27,7 @@ public class UserWallet : MonoBehaviour
 		{
 
 			// Running total of everything ever added; spending does not lower it.
-			int l_AbsoluteBalance = PlayerPrefs.GetInt("absoluteBalance");
-			return l_AbsoluteBalance;
+			return PlayerPrefs.GetInt("absoluteBalance");
 			
 		}
 	}
